@@ -1,6 +1,6 @@
 using Integration.Fornecedores.Dalrabex.Structures;
-using Integration.Fornecedores.Dalrabex.Structures.AnularEnvio;
-using Integration.Fornecedores.Dalrabex.Structures.RespuestaAnularExpedicoes;
+using static Integration.Fornecedores.Dalrabex.Structures.AnularEnvio;
+using static Integration.Fornecedores.Dalrabex.Structures.RespuestaAnularExpedicoes;
 using Newtonsoft.Json;
 using RestSharp;
 using RestSharp.Authenticators;
