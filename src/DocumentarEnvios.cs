@@ -179,7 +179,7 @@ namespace Integration.Fornecedores.Dalrabex
                     CENTRO_REMITENTE = centro,
                     NIF_REMITENTE = "",
                     NOMBRE_REMITENTE = umaCarta_Porte.NomeRemetente,
-                    DIRECCION_REMITENTE = umaCarta_Porte.Morada1Remetente + umaCarta_Porte.Morada2Remetente,
+                    DIRECCION_REMITENTE = umaCarta_Porte.Morada1Remetente + " " + umaCarta_Porte.Morada2Remetente,
                     PAIS_REMITENTE = PaisRementente,
                     CODIGO_POSTAL_REMITENTE = umaCarta_Porte.CodigoPostalRemetente.Replace("-", ""),
                     POBLACION_REMITENTE = umaCarta_Porte.CidadeRemetente,
