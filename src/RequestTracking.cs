@@ -82,7 +82,7 @@ namespace Integration.Fornecedores.Dalrabex
 
                 try
                 {
-                    var client = new RestClient(URL_Tracking);
+                    using var client = new RestClient(URL_Tracking);
                     client.Authenticator = new HttpBasicAuthenticator(username, password);
                     var request = new RestRequest(URL_Tracking);
 
