@@ -42,8 +42,6 @@ namespace Integration.Fornecedores.Dalrabex
             {
                 decimal PesoTotal;
 
-                DateTime umaData = DateTime.Now;
-
                 string PaisRementente;
 
                 // Any country other than "PT" is sent with the same code as the non-PT case, so
@@ -96,7 +94,6 @@ namespace Integration.Fornecedores.Dalrabex
                 // the same type and the total package count, not that package's own values.
                 for (int i = 0; i < (pacotes?.Count ?? 0); i++)
                 {
-                    Classes.clsCP_Pacotes pacote = pacotes[i];
                     TIPOS_BULTO bulto = new TIPOS_BULTO()
                     {
                         TIPO = umaCarta_Porte.Tipo_Pacote,
