@@ -42,17 +42,17 @@ namespace Integration.Fornecedores.Dalrabex
             {
                 decimal PesoTotal;
 
-                string PaisRementente;
+                string PaisRemetente;
 
                 // Any country other than "PT" is sent with the same code as the non-PT case, so
                 // only two country codes are ever produced.
                 if (umaCarta_Porte.PaisRemetente == "PT")
                 {
-                    PaisRementente = "035";
+                    PaisRemetente = "035";
                 }
                 else
                 {
-                    PaisRementente = "034";
+                    PaisRemetente = "034";
                 }
 
                 string PaisDestinatario;
@@ -177,7 +177,7 @@ namespace Integration.Fornecedores.Dalrabex
                     NIF_REMITENTE = "",
                     NOMBRE_REMITENTE = umaCarta_Porte.NomeRemetente,
                     DIRECCION_REMITENTE = umaCarta_Porte.Morada1Remetente + " " + umaCarta_Porte.Morada2Remetente,
-                    PAIS_REMITENTE = PaisRementente,
+                    PAIS_REMITENTE = PaisRemetente,
                     CODIGO_POSTAL_REMITENTE = umaCarta_Porte.CodigoPostalRemetente.Replace("-", ""),
                     POBLACION_REMITENTE = umaCarta_Porte.CidadeRemetente,
                     TELEFONO_CONTACTO_REMITENTE = umaCarta_Porte.TelefoneRemetente,
