@@ -90,24 +90,24 @@ namespace Integration.Fornecedores.Dalrabex
                 RestResponse response = client.Execute(request);
                 var dadosConsulta = JsonConvert.DeserializeObject<List<RootRespuestaConsultarZona>>(response.Content.ToString());
 
-                Classes.ZonasDalrabex uzonasontime = new Classes.ZonasDalrabex();
+                Classes.ZonasDalrabex umaZona = new Classes.ZonasDalrabex();
                 // Only the first entry of the reply is read; any result other than "OK" raises an
                 // exception and nothing is saved.
                 if (dadosConsulta[0].respuestaConsultasZonas.RESULTADO.ToString() == "OK")
                 {
                     // The postal code is stored as written on the shipment, hyphen included, and
                     // not in the form sent to the courier.
-                    uzonasontime.CodigoPostal = umaCarta_Porte.CodigoPostalDestinatario.ToString();
-                    uzonasontime.Pais = umaCarta_Porte.PaisDestinatario.ToString();
-                    uzonasontime.CodigoDelegacao = dadosConsulta[0].respuestaConsultasZonas.CODIGO_DELEGACION.ToString();
-                    uzonasontime.CodigoPostalDelegacao = dadosConsulta[0].respuestaConsultasZonas.CODIGO_POSTAL.ToString();
-                    uzonasontime.CodigoZona = dadosConsulta[0].respuestaConsultasZonas.CODIGO_ZONA.ToString();
-                    uzonasontime.NomeDelegacao = dadosConsulta[0].respuestaConsultasZonas.NOMBRE_DELEGACION.ToString();
-                    uzonasontime.CidadeDelegacao = dadosConsulta[0].respuestaConsultasZonas.POBLACION.ToString();
-                    uzonasontime.ZonaReparto = dadosConsulta[0].respuestaConsultasZonas.ZONA_REPARTO.ToString();
+                    umaZona.CodigoPostal = umaCarta_Porte.CodigoPostalDestinatario.ToString();
+                    umaZona.Pais = umaCarta_Porte.PaisDestinatario.ToString();
+                    umaZona.CodigoDelegacao = dadosConsulta[0].respuestaConsultasZonas.CODIGO_DELEGACION.ToString();
+                    umaZona.CodigoPostalDelegacao = dadosConsulta[0].respuestaConsultasZonas.CODIGO_POSTAL.ToString();
+                    umaZona.CodigoZona = dadosConsulta[0].respuestaConsultasZonas.CODIGO_ZONA.ToString();
+                    umaZona.NomeDelegacao = dadosConsulta[0].respuestaConsultasZonas.NOMBRE_DELEGACION.ToString();
+                    umaZona.CidadeDelegacao = dadosConsulta[0].respuestaConsultasZonas.POBLACION.ToString();
+                    umaZona.ZonaReparto = dadosConsulta[0].respuestaConsultasZonas.ZONA_REPARTO.ToString();
                     
 
-                    BLL.bllZonasDalrabex.Inserir(uzonasontime);
+                    BLL.bllZonasDalrabex.Inserir(umaZona);
                 }
                 else
                 {
@@ -180,24 +180,24 @@ namespace Integration.Fornecedores.Dalrabex
                 RestResponse response = client.Execute(request);
                 var dadosConsulta = JsonConvert.DeserializeObject<List<RootRespuestaConsultarZona>>(response.Content.ToString());
 
-                Classes.ZonasDalrabex uzonasontime = new Classes.ZonasDalrabex();
+                Classes.ZonasDalrabex umaZona = new Classes.ZonasDalrabex();
                 // Only the first entry of the reply is read; any result other than "OK" raises an
                 // exception and nothing is saved.
                 if (dadosConsulta[0].respuestaConsultasZonas.RESULTADO.ToString() == "OK")
                 {
                     // The sender's postal code is stored as written on the shipment, hyphen
                     // included.
-                    uzonasontime.CodigoPostal = umaCarta_Porte.CodigoPostalRemetente.ToString();
-                    uzonasontime.Pais = umaCarta_Porte.PaisRemetente.ToString();
-                    uzonasontime.CodigoDelegacao = dadosConsulta[0].respuestaConsultasZonas.CODIGO_DELEGACION.ToString();
-                    uzonasontime.CodigoPostalDelegacao = dadosConsulta[0].respuestaConsultasZonas.CODIGO_POSTAL.ToString();
-                    uzonasontime.CodigoZona = dadosConsulta[0].respuestaConsultasZonas.CODIGO_ZONA.ToString();
-                    uzonasontime.NomeDelegacao = dadosConsulta[0].respuestaConsultasZonas.NOMBRE_DELEGACION.ToString();
-                    uzonasontime.CidadeDelegacao = dadosConsulta[0].respuestaConsultasZonas.POBLACION.ToString();
-                    uzonasontime.ZonaReparto = dadosConsulta[0].respuestaConsultasZonas.ZONA_REPARTO.ToString();
+                    umaZona.CodigoPostal = umaCarta_Porte.CodigoPostalRemetente.ToString();
+                    umaZona.Pais = umaCarta_Porte.PaisRemetente.ToString();
+                    umaZona.CodigoDelegacao = dadosConsulta[0].respuestaConsultasZonas.CODIGO_DELEGACION.ToString();
+                    umaZona.CodigoPostalDelegacao = dadosConsulta[0].respuestaConsultasZonas.CODIGO_POSTAL.ToString();
+                    umaZona.CodigoZona = dadosConsulta[0].respuestaConsultasZonas.CODIGO_ZONA.ToString();
+                    umaZona.NomeDelegacao = dadosConsulta[0].respuestaConsultasZonas.NOMBRE_DELEGACION.ToString();
+                    umaZona.CidadeDelegacao = dadosConsulta[0].respuestaConsultasZonas.POBLACION.ToString();
+                    umaZona.ZonaReparto = dadosConsulta[0].respuestaConsultasZonas.ZONA_REPARTO.ToString();
 
 
-                    BLL.bllZonasDalrabex.Inserir(uzonasontime);
+                    BLL.bllZonasDalrabex.Inserir(umaZona);
                 }
                 else
                 {
